@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameMode : MonoBehaviour {
+
+	public static bool m_Tutorial;
+}
