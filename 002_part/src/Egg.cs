@@ -34,7 +34,9 @@ public class Egg : MonoBehaviour
         m_Age = 0;
         m_EggTicks = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_EggTicks;
 
-        anim.Play("Egg");
+        // Reproduce may have given the egg its impotent or potent look already
+        if (!anim.IsPlaying("EggImpotent") && !anim.IsPlaying("EggPotent"))
+            anim.Play("Egg");
     }
 
     void FixedUpdate()
