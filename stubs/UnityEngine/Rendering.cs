@@ -130,14 +130,12 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        internal bool m_Playing;
-
         public float startSize { get; set; } = 1;
         public float startSpeed { get; set; } = 5;
 
+        // Emitting is the renderer's work: there is none here
         public void Play()
         {
-            m_Playing = true;
         }
     }
 
