@@ -133,7 +133,7 @@ public static class Scenes
         player.DacePrefab = MakeCreature<Dace>("Dace", 50, 50, 10, 30, "High");
         player.PerchPrefab = MakeCreature<Perch>("Perch", 50, 50, 10, 40, "High");
         player.PikePrefab = MakeCreature<Pike>("Pike", 100, 100, 10, 50, "Low");
-        player.ClamPrefab = MakeCreature<Clam>("Clam", 100, 100, 10, 60, "Low");
+        player.ClamPrefab = MakeCreature<Clam>("Clam", 50, 50, 10, 60, "Low");
         player.CrayfishPrefab = MakeCreature<Crayfish>("Crayfish", 50, 50, 10, 40, "Low");
         player.OtterPrefab = MakeCreature<Otter>("Otter", 100, 100, 10, 120, "High");
         player.ClamPrefab.GetComponent<Clam>().m_ImpotParticle = MakeParticle("ImpotParticle");

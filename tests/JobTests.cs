@@ -252,14 +252,19 @@ public class JobTests
     public void OtterComesWhenEveryKindHasThreeGrown()
     {
         Pond.Load("Fishes");
-        Player player = Pond.player;
-        player.Spawn(player.DacePrefab, "Dace", 3, 10);
-        player.Spawn(player.PerchPrefab, "Perch", 3, 10);
-        player.Spawn(player.PikePrefab, "Pike", 3, 10);
-        player.Spawn(player.ClamPrefab, "Clam", 3, 10);
-        player.Spawn(player.CrayfishPrefab, "Crayfish", 3, 10);
-        Assert.True(Pond.Until(() => Pond.Find("Otter"), 300));
-        Assert.True(player.m_OtterVisit);
+        Vector2[] houses = { Pond.DaceHouse, Pond.PerchHouse, Pond.ClamHouse, Pond.CrayfishHouse, Pond.PikeHouse };
+        // Rounds of five clicks on each house until the kinds have grown, the otter house never clicked
+        for (int round = 0; round < 10 && !Pond.Find("Otter"); round++)
+        {
+            foreach (Vector2 house in houses.SelectMany(house => Enumerable.Repeat(house, 5)))
+            {
+                Pond.Click(house);
+            }
+            Pond.Until(() => Pond.Find("Otter"), 1000);
+        }
+        Assert.True(Pond.Find("Otter"));
+        Assert.True(Pond.player.m_OtterVisit);
+        Assert.Equal("OtterHouse", Pond.Sprite("OtterHouse"));
     }
 
     [Fact]

@@ -241,20 +241,24 @@ public class RuleTests
         Clam clam = Pond.All<Clam>("Clam").Single();
         player.m_Impot = 30;
         player.m_Energy = 500;
-        clam.m_Energy = 50;
+        clam.m_Energy = 20;
         clam.Consume();
         Assert.Equal(475, player.m_Energy);
-        Assert.Equal(75, clam.m_Energy);
+        Assert.Equal(45, clam.m_Energy);
         Assert.Equal(25, player.m_Impot);
         ParticleManager puff = Pond.All<ParticleManager>("ParticleSystem").Single();
         Assert.Equal("ImpotParticle(Clone)", puff.gameObject.name);
         Assert.Equal(76, puff.m_SubstanceLevel);
         Assert.True(Pond.Until(() => !puff, 150));
+        // A meal past the maximum of 50 turns the overflow into fatness
+        clam.Consume();
+        Assert.Equal(50, clam.m_Energy);
+        Assert.Equal(20, clam.m_Fatness);
         // Under 25 in the pool, nothing is eaten
         player.m_Energy = 20;
         clam.Consume();
         Assert.Equal(20, player.m_Energy);
-        Assert.Equal(75, clam.m_Energy);
+        Assert.Equal(50, clam.m_Energy);
     }
 
     [Fact]
@@ -504,17 +508,22 @@ public class RuleTests
     {
         Pond.Load("Fishes", tutorial: true);
         Player player = Pond.player;
-        player.Spawn(player.ClamPrefab, "Clam", 1, 0);
+        player.Spawn(player.ClamPrefab, "Clam", 2, 0);
+        Clam[] clams = Pond.All<Clam>("Clam");
+        // They drain to their consume level, and the meal past their maximum makes them fat
+        Assert.True(Pond.Until(() => clams.All(clam => clam.m_Fatness > 0 && !clam.m_Untouchable), 3000));
         int free = player.m_ClamPositionList.Count;
         Vector3 slot = player.m_ClamPositionList[free - 1];
-        player.Reproduce("Clam", 250, 0, 0);
-        Assert.Equal(free - 2, player.m_ClamPositionList.Count);
+        // Their energy of 50 each makes two eggs, laid in the last free slots
+        player.Impregnate("Clam");
+        Assert.True(Pond.Until(() => Pond.Find("ClamEgg"), 100));
         Egg[] eggs = Pond.All<Egg>("ClamEgg");
         Assert.Equal(2, eggs.Length);
         Assert.Equal(slot, eggs[0].transform.position);
-        Assert.True(Pond.Until(() => !eggs[0] && !eggs[1], 2700));
+        Assert.Equal(free - 2, player.m_ClamPositionList.Count);
+        Assert.True(Pond.Until(() => eggs.All(egg => !egg), 2700));
         Pond.Frames(1);
-        Assert.Equal(2, Pond.All<Clam>("Clam").Count(clam => clam.m_Fatness == 10));
+        Assert.Equal(2, Pond.All<Clam>("Clam").Count(clam => clam.m_Fatness == 10 && clam.m_Age == 0));
         Assert.Equal(free - 2, player.m_ClamPositionList.Count);
     }
 
