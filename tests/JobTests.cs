@@ -113,6 +113,10 @@ public class JobTests
         Vector3 arrived = otter.transform.position;
         Pond.Frames(100);
         Assert.NotEqual(arrived, otter.transform.position);
+        // Low oxygen speeds up the clips of a kind that prefers it high
+        Pond.Drag(700, 600);
+        Pond.Drag(700, 600);
+        Assert.Equal(1.2f, otter.GetComponent<Animator>().speed);
         Pond.Click(Pond.OtterHouse);
         Assert.Equal("OtterHouseNoClick", Pond.Sprite("OtterHouse"));
         Assert.Single(Pond.All<Otter>("Otter"));
@@ -246,6 +250,13 @@ public class JobTests
         // Eight ticks to hatch into two Dace of their born fatness
         Assert.True(Pond.Until(() => !egg, 2700));
         Assert.Equal(2, Pond.All<Dace>("Dace").Count(dace => dace.m_Fatness == 10 && dace.m_Age == 0));
+        // One grown Dace at its maximum is not enough, whatever lean ones swim beside it
+        Pond.Load("Fishes", seed: 2);
+        player = Pond.player;
+        player.m_Season = "Summer";
+        player.Spawn(player.DacePrefab, "Dace", 1, 10);
+        player.Spawn(player.DacePrefab, "Dace", 1, 0);
+        Assert.False(Pond.Until(() => Pond.All<Dace>("Dace").Any(dace => dace.m_Spawning), 600));
     }
 
     [Fact]
@@ -275,6 +286,7 @@ public class JobTests
         TextMesh text = Pond.Named("TutorialText").GetComponent<TextMesh>();
         Pond.Click(Pond.Water);
         Assert.Equal(1, tutorial.m_Step);
+        Pond.Frames(1);
         Assert.Contains("Dace", text.text);
         Pond.Click(Pond.DaceHouse);
         Assert.True(Pond.Until(() => tutorial.m_Step == 2, 300));

@@ -405,22 +405,22 @@ public class RuleTests
         Pond.Frames(300);
         Assert.Equal(18, corpse.m_Impot);
         Assert.Equal(7, player.m_Ferti);
-        // 50 and 1 leak nothing
+        // 50 leaks as below it, 1 leaks nothing
         corpse.m_Impot = 50;
         corpse.m_Ferti = 1;
         Pond.Frames(300);
-        Assert.Equal(50, corpse.m_Impot);
+        Assert.Equal(48, corpse.m_Impot);
         Assert.Equal(1, corpse.m_Ferti);
         Assert.Equal(2, player.m_Impot);
-        Assert.Equal(7, player.m_Ferti);
+        Assert.Equal(6, player.m_Ferti);
         corpse.m_Impot = 0;
         corpse.m_Ferti = 60;
         Pond.Frames(300);
         Assert.Equal(56, corpse.m_Ferti);
         Assert.Equal(0, player.m_Impot);
-        Assert.Equal(7, player.m_Ferti);
+        Assert.Equal(6, player.m_Ferti);
         Pond.Frames(300);
-        Assert.Equal(9, player.m_Ferti);
+        Assert.Equal(8, player.m_Ferti);
     }
 
     [Fact]

@@ -133,8 +133,8 @@ public class Corpse : MonoBehaviour {
             if (m_Impot > 50)
             {
                 // Above 50, the corpse loses 4 but the lake gains only 2, and lake Ferti is
-                // reduced instead whenever any is present. From 54 this gives 50, after which
-                // neither branch matches and nothing more leaks.
+                // reduced instead whenever any is present. From 54 this gives 50, which the
+                // branch below then takes.
                 m_Impot -= 4;
                 if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Ferti == 0)
                 {
@@ -147,10 +147,10 @@ public class Corpse : MonoBehaviour {
 
                 GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().CheckMinMaxSubstance();
             }
-            else if (m_Impot < 50 && m_Impot != 0 && m_Impot != 1)
+            else if (m_Impot <= 50 && m_Impot != 0 && m_Impot != 1)
             {
-                // Below 50, 2 leave the corpse and 1 reaches the lake; 0 and 1 are excluded, so 3
-                // steps down to 1 and stops.
+                // From 50 down, 2 leave the corpse and 1 reaches the lake; 0 and 1 are excluded, so
+                // 3 steps down to 1 and stops.
                 m_Impot -= 2;
 
                 if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Ferti == 0)
@@ -182,7 +182,7 @@ public class Corpse : MonoBehaviour {
 
                 GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().CheckMinMaxSubstance();
             }
-            else if (m_Ferti < 50 && m_Ferti != 0 && m_Ferti != 1)
+            else if (m_Ferti <= 50 && m_Ferti != 0 && m_Ferti != 1)
             {
                 m_Ferti -= 2;
 

@@ -611,12 +611,12 @@ public class Crayfish : Creature
         float RefDistance;
         float Diff;
         int ID;
-        RefDistance = 0;
+        RefDistance = -1;
         ID = 0;
         foreach (Node N in GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList)
         {
             Diff = Mathf.Abs(N.m_Position.x - node.m_Position.x);
-            if (Diff < RefDistance || RefDistance == 0)
+            if (Diff < RefDistance || RefDistance < 0)
             {
                 ID = N.m_ID;
                 RefDistance = Diff;

@@ -948,7 +948,7 @@ public class Creature : MonoBehaviour {
 
         }
 		
-        int nodenumber = Random.Range (0, m_NodeList.Count-1);
+        int nodenumber = Random.Range (0, m_NodeList.Count);
 
         m_NextNode = m_NodeList [nodenumber];
 
@@ -960,13 +960,13 @@ public class Creature : MonoBehaviour {
 	
 	public void GetCrayfishNode () {
 		
-		float closest = 0;
+		float closest = -1;
 		
 		foreach (Node node in GameObject.FindGameObjectWithTag ("Player").GetComponent<Player>().m_CrayfishNodeList) {
 			
             float difference = (Mathf.Abs(node.m_Position.x - transform.position.x));
 
-            if (difference < closest || closest==0) {
+            if (difference < closest || closest<0) {
 			
                 m_NextNode = node;
                 closest = difference;
@@ -1314,6 +1314,8 @@ public class Creature : MonoBehaviour {
 				{
 					Impot /= 2;
 					AddSubstance("Impot", Impot);
+					
+					Corpse.GetComponent<Corpse>().m_Impot-=Impot;
 				}
 				
 				int Ferti = Corpse.GetComponent<Corpse>().m_Ferti;

@@ -36,8 +36,9 @@ public class Fade : MonoBehaviour {
 			// During the delay the fraction is negative and clamped to 0; with time 2 and delay 1,
 			// 2.5 seconds after start gives (2.5-1)/2 = 0.75.
 			float elapsedPercentage = Mathf.Max(0, timeAllowed / time);
-			// The fraction must pass 1, so the sprite keeps its last drawn color.
+			// Past 1 the fade ends on opaque white, whichever frame last drew.
 			if (elapsedPercentage > 1) {
+				spriteRenderer.color = Color.white;
 				SendMessage("OnFadeComplete", SendMessageOptions.DontRequireReceiver);
 				StopFade();
 			} else {

@@ -538,65 +538,62 @@ public class Otter : Creature
             }
         }
 
-        if (m_Stage < 0)
+        // Maps Player oxygen levels 1 to 5 to animation speed. High preference falls from 1.2
+        // at level 1 to 0.8 at level 5, and Low is the mirror image. Any other level or
+        // preference leaves the speed unchanged.
+        if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 1)
         {
-            // Maps Player oxygen levels 1 to 5 to animation speed. High preference falls from 1.2
-            // at level 1 to 0.8 at level 5, and Low is the mirror image. Any other level or
-            // preference leaves the speed unchanged.
-            if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 1)
+            if (m_OxygenPreference == "High")
             {
-                if (m_OxygenPreference == "High")
-                {
-                    anim.speed = 1.2f;
-                }
-                else if (m_OxygenPreference == "Low")
-                {
-                    anim.speed = 0.8f;
-                }
+                anim.speed = 1.2f;
             }
-            if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 2)
+            else if (m_OxygenPreference == "Low")
             {
-                if (m_OxygenPreference == "High")
-                {
-                    anim.speed = 1.1f;
-                }
-                else if (m_OxygenPreference == "Low")
-                {
-                    anim.speed = 0.9f;
-                }
+                anim.speed = 0.8f;
             }
-            if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 3)
+        }
+        if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 2)
+        {
+            if (m_OxygenPreference == "High")
             {
-                if (m_OxygenPreference == "High")
-                {
-                    anim.speed = 1.0f;
-                }
-                else if (m_OxygenPreference == "Low")
-                {
-                    anim.speed = 1.0f;
-                }
+                anim.speed = 1.1f;
             }
-            if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 4)
+            else if (m_OxygenPreference == "Low")
             {
-                if (m_OxygenPreference == "High")
-                {
-                    anim.speed = 0.9f;
-                }
-                else if (m_OxygenPreference == "Low")
-                {
-                    anim.speed = 1.1f;
-                }
+                anim.speed = 0.9f;
             }
-            if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 5)
+        }
+        if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 3)
+        {
+            if (m_OxygenPreference == "High")
             {
-                if (m_OxygenPreference == "High")
-                {
-                    anim.speed = 0.8f;
-                }
-                else if (m_OxygenPreference == "Low")
-                {
-                    anim.speed = 1.2f;
-                }
+                anim.speed = 1.0f;
+            }
+            else if (m_OxygenPreference == "Low")
+            {
+                anim.speed = 1.0f;
+            }
+        }
+        if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 4)
+        {
+            if (m_OxygenPreference == "High")
+            {
+                anim.speed = 0.9f;
+            }
+            else if (m_OxygenPreference == "Low")
+            {
+                anim.speed = 1.1f;
+            }
+        }
+        if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 5)
+        {
+            if (m_OxygenPreference == "High")
+            {
+                anim.speed = 0.8f;
+            }
+            else if (m_OxygenPreference == "Low")
+            {
+                anim.speed = 1.2f;
             }
         }
     }

@@ -13,8 +13,8 @@ public class OtterHouse : MonoBehaviour
     public Sprite m_NoClick;
 
     /// <summary>
-    /// Tick counter shared by the click and flash windows, reset to zero whenever either window
-    /// ends.
+    /// Tick counter shared by the click and flash windows, reset to zero when a click window starts
+    /// and whenever either window ends.
     /// </summary>
     int m_Timer;
     bool m_Clicked;
@@ -65,6 +65,7 @@ public class OtterHouse : MonoBehaviour
         {
             spriteRenderer.sprite = m_Click;
             m_Clicked = true;
+            m_Timer = 0;
         }
     }
     public void NoClick()
@@ -73,6 +74,7 @@ public class OtterHouse : MonoBehaviour
         {
             spriteRenderer.sprite = m_NoClick;
             m_Clicked = true;
+            m_Timer = 0;
         }
     }
     public void Flash()

@@ -598,6 +598,9 @@ public class Player : MonoBehaviour {
                 if (DaceEgg.GetComponent<Dace>().m_Untouchable == false)
                 {
                     //Calculate the total energy in the environment.
+                    TotalEnergy = 0;
+                    TotalImpot = 0;
+                    TotalFerti = 0;
                     foreach (GameObject EnergyCount in GameObject.FindGameObjectsWithTag("Dace"))
                     {
                         //Only when the fish is bigger than an egg, count the energy.
@@ -631,6 +634,9 @@ public class Player : MonoBehaviour {
                 if (PerchEgg.GetComponent<Perch>().m_Untouchable == false)
                 {
                     //Calculate the total energy in the environment.
+                    TotalEnergy = 0;
+                    TotalImpot = 0;
+                    TotalFerti = 0;
                     foreach (GameObject EnergyCount in GameObject.FindGameObjectsWithTag("Perch"))
                     {
                         //Only when the fish is bigger than an egg, count the energy.
@@ -664,6 +670,9 @@ public class Player : MonoBehaviour {
                 if (PikeEgg.GetComponent<Pike>().m_Untouchable == false)
                 {
                     //Calculate the total energy in the environment.
+                    TotalEnergy = 0;
+                    TotalImpot = 0;
+                    TotalFerti = 0;
                     foreach (GameObject EnergyCount in GameObject.FindGameObjectsWithTag("Pike"))
                     {
                         //Only when the fish is bigger than an egg, count the energy.
@@ -697,6 +706,9 @@ public class Player : MonoBehaviour {
                 if (ClamEgg.GetComponent<Clam>().m_Untouchable == false)
                 {
                     //Calculate the total energy in the environment.
+                    TotalEnergy = 0;
+                    TotalImpot = 0;
+                    TotalFerti = 0;
                     foreach (GameObject EnergyCount in GameObject.FindGameObjectsWithTag("Clam"))
                     {
                         //Only when the fish is bigger than an egg, count the energy.
@@ -730,6 +742,9 @@ public class Player : MonoBehaviour {
                 if (CrayfishEgg.GetComponent<Crayfish>().m_Untouchable == false)
                 {
                     //Calculate the total energy in the environment.
+                    TotalEnergy = 0;
+                    TotalImpot = 0;
+                    TotalFerti = 0;
                     foreach (GameObject EnergyCount in GameObject.FindGameObjectsWithTag("Crayfish"))
                     {
                         //Only when the fish is bigger than an egg, count the energy.

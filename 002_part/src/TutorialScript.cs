@@ -10,6 +10,7 @@ public class TutorialScript : MonoBehaviour
     int m_StepTimer;
     int m_StepTimerStop;
     bool m_OxygenTest;
+    bool m_Clicked;
     string m_Message;
 
 
@@ -45,13 +46,22 @@ public class TutorialScript : MonoBehaviour
 
     }
 
+    //A click lasts one frame, and a frame may pass with no fixed step: keep it for the next one
+    void Update()
+    {
+        if (Input.GetMouseButtonDown(0))
+        {
+            m_Clicked = true;
+        }
+    }
+
     void FixedUpdate()
     {
         if (m_Step == 0)
         {
             m_Message = "This lake and its inhabitants used to take care of themselves.\n Things change. It is now up to you.\n\n " + m_Press + " anywhere to continue";
 
-            if (Input.GetMouseButtonDown(0))
+            if (m_Clicked)
             {
                 m_Step = 1;
                 m_StepTimer = 0;
@@ -87,7 +97,7 @@ public class TutorialScript : MonoBehaviour
             m_Message = "There is a limit to how many creatures you can spawn right away.\n If you reach the limit you need to wait for them\n to either grow or die to spawn more.\n\n " + m_Press + " anywhere to continue";
 
             m_StepTimer++;
-            if (Input.GetMouseButtonDown(0))
+            if (m_Clicked)
             {
                 m_Step = 3;
                 m_StepTimer = 0;
@@ -247,7 +257,7 @@ public class TutorialScript : MonoBehaviour
                 GameObject.FindGameObjectWithTag("Quit").GetComponent<QuitButton>().Click();
             }
 
-            if (Input.GetMouseButtonDown(0))
+            if (m_Clicked)
             {
                 m_Step = 10;
                 m_StepTimer = 0;
@@ -273,5 +283,6 @@ public class TutorialScript : MonoBehaviour
         }
 
         text.text = m_Message;
+        m_Clicked = false;
     }
 }
