@@ -389,32 +389,32 @@ public class Crayfish : Creature
             }
             if (PreyList.Count > 0)
             {
-                int err;
-                int not_op;
+                int Roll;
+                int Hit;
                 i = Random.Range(0, PreyList.Count);
-                not_op = 0;
+                Hit = 0;
                 if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 1)
                 {
-                    not_op = 1;
+                    Hit = 1;
                 }
                 else if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 2)
                 {
-                    not_op = 2;
+                    Hit = 2;
                 }
                 else if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 3)
                 {
-                    not_op = 3;
+                    Hit = 3;
                 }
                 else if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 4)
                 {
-                    not_op = 4;
+                    Hit = 4;
                 }
                 else if (GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_Oxygen == 5)
                 {
-                    not_op = 5;
+                    Hit = 5;
                 }
-                err = Random.Range(0, 6);
-                if (err >= not_op)
+                Roll = Random.Range(0, 6);
+                if (Roll >= Hit)
                 {
                     if (PreyList[i].GetComponent<Crayfish>().m_CreatureNode.m_Position.x > transform.position.x)
                     {
@@ -627,17 +627,17 @@ public class Crayfish : Creature
 
     public bool IsTargetClose()
     {
-        int N1;
-        int N0;
-        int Calc;
+        int Me;
+        int Other;
+        int Value;
         if (m_Prey == "Clam")
         {
             foreach (GameObject Clam in GameObject.FindGameObjectsWithTag(m_Prey))
             {
-                N1 = m_PreyNumber;
-                N0 = Clam.GetComponent<Clam>().m_PreyNumber;
-                Calc = N1 - N0;
-                if (Calc == 1)
+                Me = m_PreyNumber;
+                Other = Clam.GetComponent<Clam>().m_PreyNumber;
+                Value = Me - Other;
+                if (Value == 1)
                 {
                     if (m_AreaNode.m_Rect.Contains(Clam.transform.position))
                     {
@@ -650,10 +650,10 @@ public class Crayfish : Creature
         {
             foreach (GameObject Crayfish in GameObject.FindGameObjectsWithTag(m_Prey))
             {
-                N1 = m_PreyNumber;
-                N0 = Crayfish.GetComponent<Crayfish>().m_PreyNumber;
-                Calc = N1 - N0;
-                if (Calc == 1)
+                Me = m_PreyNumber;
+                Other = Crayfish.GetComponent<Crayfish>().m_PreyNumber;
+                Value = Me - Other;
+                if (Value == 1)
                 {
                     if (m_AreaNode.m_Rect.Contains(Crayfish.transform.position))
                     {
@@ -666,10 +666,10 @@ public class Crayfish : Creature
         {
             foreach (GameObject Corpse in GameObject.FindGameObjectsWithTag(m_Prey))
             {
-                N1 = m_PreyNumber;
-                N0 = Corpse.GetComponent<Corpse>().m_PreyNumber;
-                Calc = N1 - N0;
-                if (Calc == 1)
+                Me = m_PreyNumber;
+                Other = Corpse.GetComponent<Corpse>().m_PreyNumber;
+                Value = Me - Other;
+                if (Value == 1)
                 {
                     if (m_AreaNode.m_Rect.Contains(Corpse.transform.position))
                     {

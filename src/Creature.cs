@@ -889,15 +889,15 @@ public class Creature : MonoBehaviour {
                 }
             }
 
-            float mute;
+            float speed;
 
             if (m_Eating)
             {
-                mute = Time.deltaTime * 0.5f;
+                speed = Time.deltaTime * 0.5f;
             }
             else
             {
-                mute = (Time.time - m_OldTime) * m_Speed;
+                speed = (Time.time - m_OldTime) * m_Speed;
             }
 
             float angle;
@@ -927,7 +927,7 @@ public class Creature : MonoBehaviour {
 
                 Turn("Right");
             }
-            transform.position = Vector3.Lerp(transform.position, m_NextNode.m_Position, mute);
+            transform.position = Vector3.Lerp(transform.position, m_NextNode.m_Position, speed);
         }
     }
 

@@ -153,19 +153,19 @@ public class Otter : Creature
             if (this.m_Stage == 0)
             {
                 this.anim.Play("Idle");
-                Node m_Dest = new Node();
+                Node dest = new Node();
                 m_StageVector.x = 652.4445f;
                 m_StageVector.y = 179.3257f;
                 m_StageVector.z = -576.8385f;
-                m_Dest.m_Position.x = m_StageVector.x;
-                m_Dest.m_Position.y = m_StageVector.y;
-                m_Dest.m_Position.z = m_StageVector.z;
-                m_Dest.m_Rect.width = 25.0f;
-                m_Dest.m_Rect.height = 25.0f;
-                m_Dest.m_Rect.x = m_Dest.m_Position.x - (m_Dest.m_Rect.width / 2);
-                m_Dest.m_Rect.y = m_Dest.m_Position.y - (m_Dest.m_Rect.height / 2);
+                dest.m_Position.x = m_StageVector.x;
+                dest.m_Position.y = m_StageVector.y;
+                dest.m_Position.z = m_StageVector.z;
+                dest.m_Rect.width = 25.0f;
+                dest.m_Rect.height = 25.0f;
+                dest.m_Rect.x = dest.m_Position.x - (dest.m_Rect.width / 2);
+                dest.m_Rect.y = dest.m_Position.y - (dest.m_Rect.height / 2);
                 // Stored as m_NextNode so that stage 1's Arrive test checks against this node.
-                this.m_NextNode = m_Dest;
+                this.m_NextNode = dest;
                 ++m_Stage;
             }
 
@@ -304,14 +304,14 @@ public class Otter : Creature
     public void Consume()
     {
         int Random;
-        List<GameObject> Amount = new List<GameObject>();
+        List<GameObject> Prey = new List<GameObject>();
         if (GameObject.FindGameObjectsWithTag("Perch") != null)
         {
             foreach (GameObject Perch in GameObject.FindGameObjectsWithTag("Perch"))
             {
                 if (Perch.GetComponent<Perch>().m_Untouchable == false && Perch.GetComponent<Perch>().m_Fatness > 0)
                 {
-                    Amount.Add(Perch);
+                    Prey.Add(Perch);
                 }
             }
         }
@@ -321,7 +321,7 @@ public class Otter : Creature
             {
                 if (Pike.GetComponent<Pike>().m_Untouchable == false && Pike.GetComponent<Pike>().m_Fatness > 0)
                 {
-                    Amount.Add(Pike);
+                    Prey.Add(Pike);
                 }
             }
         }
@@ -331,11 +331,11 @@ public class Otter : Creature
             {
                 if (Crayfish.GetComponent<Crayfish>().m_Untouchable == false && Crayfish.GetComponent<Crayfish>().m_Fatness > 0)
                 {
-                    Amount.Add(Crayfish);
+                    Prey.Add(Crayfish);
                 }
             }
         }
-        if (Amount.Count < 1)
+        if (Prey.Count < 1)
         {
             if (GameObject.FindGameObjectsWithTag("Clam") != null)
             {
@@ -343,67 +343,67 @@ public class Otter : Creature
                 {
                     if (Clam.GetComponent<Clam>().m_Untouchable == false && Clam.GetComponent<Clam>().m_Fatness > 0)
                     {
-                        Amount.Add(Clam);
+                        Prey.Add(Clam);
                     }
                 }
             }
         }
         // The int overload excludes its upper bound, so the index is always in range. With an
         // empty list it returns 0, and the check below stops it being used.
-        Random = UnityEngine.Random.Range(0, Amount.Count);
-        if (Amount.Count > 0)
+        Random = UnityEngine.Random.Range(0, Prey.Count);
+        if (Prey.Count > 0)
         {
             // The target's m_CreatureNode becomes m_NextNode, and the target is marked Self and
             // untouchable so later scans skip it. The otter stores the prey's tag, which
             // CheckStates reads to choose the eating path. The branches for the other tags do the
             // same with their own component.
-            if (Amount[Random].tag == "Perch")
+            if (Prey[Random].tag == "Perch")
             {
-                this.m_NextNode = Amount[Random].GetComponent<Perch>().m_CreatureNode;
-                Amount[Random].GetComponent<Perch>().m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
-                Amount[Random].GetComponent<Perch>().m_Prey = "Self";
-                Amount[Random].GetComponent<Perch>().m_Untouchable = true;
+                this.m_NextNode = Prey[Random].GetComponent<Perch>().m_CreatureNode;
+                Prey[Random].GetComponent<Perch>().m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
+                Prey[Random].GetComponent<Perch>().m_Prey = "Self";
+                Prey[Random].GetComponent<Perch>().m_Untouchable = true;
                 this.m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
-                this.m_Prey = Amount[Random].tag;
+                this.m_Prey = Prey[Random].tag;
                 this.m_Untouchable = true;
                 this.m_Eating = true;
-                Amount.Clear();
+                Prey.Clear();
             }
-            else if (Amount[Random].tag == "Pike")
+            else if (Prey[Random].tag == "Pike")
             {
-                this.m_NextNode = Amount[Random].GetComponent<Pike>().m_CreatureNode;
-                Amount[Random].GetComponent<Pike>().m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
-                Amount[Random].GetComponent<Pike>().m_Prey = "Self";
-                Amount[Random].GetComponent<Pike>().m_Untouchable = true;
+                this.m_NextNode = Prey[Random].GetComponent<Pike>().m_CreatureNode;
+                Prey[Random].GetComponent<Pike>().m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
+                Prey[Random].GetComponent<Pike>().m_Prey = "Self";
+                Prey[Random].GetComponent<Pike>().m_Untouchable = true;
                 this.m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
-                this.m_Prey = Amount[Random].tag;
+                this.m_Prey = Prey[Random].tag;
                 this.m_Untouchable = true;
                 this.m_Eating = true;
-                Amount.Clear();
+                Prey.Clear();
             }
-            else if (Amount[Random].tag == "Clam")
+            else if (Prey[Random].tag == "Clam")
             {
-                this.m_NextNode = Amount[Random].GetComponent<Clam>().m_CreatureNode;
-                Amount[Random].GetComponent<Clam>().m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
-                Amount[Random].GetComponent<Clam>().m_Prey = "Self";
-                Amount[Random].GetComponent<Clam>().m_Untouchable = true;
+                this.m_NextNode = Prey[Random].GetComponent<Clam>().m_CreatureNode;
+                Prey[Random].GetComponent<Clam>().m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
+                Prey[Random].GetComponent<Clam>().m_Prey = "Self";
+                Prey[Random].GetComponent<Clam>().m_Untouchable = true;
                 this.m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
-                this.m_Prey = Amount[Random].tag;
+                this.m_Prey = Prey[Random].tag;
                 this.m_Untouchable = true;
                 this.m_Eating = true;
-                Amount.Clear();
+                Prey.Clear();
             }
-            else if (Amount[Random].tag == "Crayfish")
+            else if (Prey[Random].tag == "Crayfish")
             {
-                this.m_NextNode = Amount[Random].GetComponent<Crayfish>().m_CreatureNode;
-                Amount[Random].GetComponent<Crayfish>().m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
-                Amount[Random].GetComponent<Crayfish>().m_Prey = "Self";
-                Amount[Random].GetComponent<Crayfish>().m_Untouchable = true;
+                this.m_NextNode = Prey[Random].GetComponent<Crayfish>().m_CreatureNode;
+                Prey[Random].GetComponent<Crayfish>().m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
+                Prey[Random].GetComponent<Crayfish>().m_Prey = "Self";
+                Prey[Random].GetComponent<Crayfish>().m_Untouchable = true;
                 this.m_PreyNumber = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().GetPreyNumber();
-                this.m_Prey = Amount[Random].tag;
+                this.m_Prey = Prey[Random].tag;
                 this.m_Untouchable = true;
                 this.m_Eating = true;
-                Amount.Clear();
+                Prey.Clear();
             }
         }
     }
