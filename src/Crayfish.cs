@@ -444,8 +444,7 @@ public class Crayfish : Creature
         }
         if (m_Energy > m_EnergyMax)
         {
-            int Excess;
-            Excess = m_Energy - m_EnergyMax;
+            int Excess = m_Energy - m_EnergyMax;
             m_Fatness += Excess;
             if (m_Fatness > m_FatnessMax)
             {
@@ -470,16 +469,11 @@ public class Crayfish : Creature
             {
                 if(m_Prey != "Standby")
                 {
-                    TotalNodes = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList.Count;
-                    TotalNodes--;
-                    TotalNodes--;
-                    TotalNodes--;
+                    TotalNodes = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList.Count - 3;
 
                     if (m_MissionDirection == "Left")
                     {
-                        int n;
-                        n = m_NextNode.m_ID;
-                        n += 1;
+                        int n = m_NextNode.m_ID + 1;
                         foreach (Node NodeOBJ in GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList)
                         {
                             if(NodeOBJ.m_ID == n)
@@ -490,9 +484,7 @@ public class Crayfish : Creature
                     }
                     else if (m_MissionDirection == "Right")
                     {
-                        int n;
-                        n = m_NextNode.m_ID;
-                        n -= 1;
+                        int n = m_NextNode.m_ID - 1;
                         foreach (Node NodeOBJ in GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList)
                         {
                             if(NodeOBJ.m_ID == n)
@@ -505,9 +497,7 @@ public class Crayfish : Creature
                     {
                         if (m_NextNode.m_ID <= 3)
                         {
-                            int n;
-                            n = m_NextNode.m_ID;
-                            n += 1;
+                            int n = m_NextNode.m_ID + 1;
                             foreach (Node NodeOBJ in GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList)
                             {
                                 if(NodeOBJ.m_ID == n)
@@ -518,9 +508,7 @@ public class Crayfish : Creature
                         }
                         else if (m_NextNode.m_ID == TotalNodes)
                         {
-                            int n;
-                            n = m_NextNode.m_ID;
-                            n -= 1;
+                            int n = m_NextNode.m_ID - 1;
                             foreach (Node NodeOBJ in GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList)
                             {
                                 if(NodeOBJ.m_ID == n)
@@ -531,13 +519,10 @@ public class Crayfish : Creature
                         }
                         else
                         {
-                            int choose;
-                            choose = Random.Range(0, 2);
+                            int choose = Random.Range(0, 2);
                             if (choose == 0)
                             {
-                                int n;
-                                n = m_NextNode.m_ID;
-                                n += 1;
+                                int n = m_NextNode.m_ID + 1;
                                 foreach (Node NodeOBJ in GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList)
                                 {
                                     if(NodeOBJ.m_ID == n)
@@ -548,9 +533,7 @@ public class Crayfish : Creature
                             }
                             else if (choose == 1)
                             {
-                                int n;
-                                n = m_NextNode.m_ID;
-                                n -= 1;
+                                int n = m_NextNode.m_ID - 1;
                                 foreach (Node NodeOBJ in GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList)
                                 {
                                     if(NodeOBJ.m_ID == n)
@@ -563,15 +546,7 @@ public class Crayfish : Creature
                     }
                 }
             }
-            float Speed;
-            if (!m_Eating)
-            {
-                Speed = Time.deltaTime * m_Speed;
-            }
-            else
-            {
-                Speed = Time.deltaTime * m_Speed;
-            }
+            float Speed = Time.deltaTime * m_Speed;
             Vector3 Diff;
             if (m_NextNode.m_Position.x > transform.position.x)
             {
@@ -608,11 +583,9 @@ public class Crayfish : Creature
 
     public int FindClosestNode(Node node)
     {
-        float RefDistance;
+        float RefDistance = -1;
         float Diff;
-        int ID;
-        RefDistance = -1;
-        ID = 0;
+        int ID = 0;
         foreach (Node N in GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CrayfishNodeList)
         {
             Diff = Mathf.Abs(N.m_Position.x - node.m_Position.x);
