@@ -708,7 +708,7 @@ public class Creature : MonoBehaviour {
 	}
 	
 	public void CheckAge () {
-		renderer.material.SetFloat("_Age", (float)(m_Age)/(float)(m_AgeMax));
+		renderer.material.SetFloat("_Age", (float)(m_Age)/m_AgeMax);
 		
 		if(m_Age>=m_AgeMax)
 		{
@@ -991,7 +991,7 @@ public class Creature : MonoBehaviour {
 				
 				if(Value == 1)
 				{
-					m_NextNode = Dace.GetComponent<Dace>().m_CreatureNode;;
+					m_NextNode = Dace.GetComponent<Dace>().m_CreatureNode;
 				}
 			}
 		}
@@ -1006,7 +1006,7 @@ public class Creature : MonoBehaviour {
 				
 				if(Value == 1)
 				{
-					m_NextNode = Perch.GetComponent<Perch>().m_CreatureNode;;
+					m_NextNode = Perch.GetComponent<Perch>().m_CreatureNode;
 				}
 			}
 		}
@@ -1021,7 +1021,7 @@ public class Creature : MonoBehaviour {
 				
 				if(Value == 1)
 				{
-					m_NextNode = Pike.GetComponent<Pike>().m_CreatureNode;;
+					m_NextNode = Pike.GetComponent<Pike>().m_CreatureNode;
 				}
 			}
 		}
@@ -1036,7 +1036,7 @@ public class Creature : MonoBehaviour {
 				
 				if(Value == 1)
 				{
-					m_NextNode = Clam.GetComponent<Clam>().m_CreatureNode;;
+					m_NextNode = Clam.GetComponent<Clam>().m_CreatureNode;
 				}
 			}
 		}

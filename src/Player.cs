@@ -1100,8 +1100,8 @@ public class Player : MonoBehaviour {
         m_PikeNode.m_Position = Position;
         m_PikeNode.m_Rect.width = 100f;
         m_PikeNode.m_Rect.height = 100f;
-        m_PikeNode.m_Rect.x = Position.x - m_PerchNode.m_Rect.width / 2;
-        m_PikeNode.m_Rect.y = Position.y - m_PerchNode.m_Rect.height / 2;
+        m_PikeNode.m_Rect.x = Position.x - m_PikeNode.m_Rect.width / 2;
+        m_PikeNode.m_Rect.y = Position.y - m_PikeNode.m_Rect.height / 2;
 
         Position.x = -500.6418f;
         Position.y = -257.6789f;
