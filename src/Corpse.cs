@@ -206,8 +206,7 @@ public class Corpse : MonoBehaviour {
     /// </summary>
     public int Chew()
     {
-		Vector3 t_Position = this.transform.position;
-        GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CorpsePositionList.Add(t_Position); 
+        GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().m_CorpsePositionList.Add(this.transform.position); 
 		Object.Destroy(this.gameObject);
 		return m_Fatness; 
 	} //Function End

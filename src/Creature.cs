@@ -87,8 +87,7 @@ public class Creature : MonoBehaviour {
 	
 	void Start () {
 
-        float per = m_EnergyMax * .6f;
-        m_EnergyConsumeLevel = (int)per;
+        m_EnergyConsumeLevel = (int)(m_EnergyMax * .6f);
 
         m_EnergyMaxNormal = m_EnergyMax;
 

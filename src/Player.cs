@@ -1344,10 +1344,8 @@ public class Player : MonoBehaviour {
         if (m_MouseDown == true)
         {
             //Left dragging
-            float PosIncreaseLeft = m_OldMousePosition.x;
-            PosIncreaseLeft += 75;
-            float PosIncreaseRight = m_OldMousePosition.x;
-            PosIncreaseRight -= 75;
+            float PosIncreaseLeft = m_OldMousePosition.x + 75;
+            float PosIncreaseRight = m_OldMousePosition.x - 75;
             if (AspectUtility.mousePosition.x > PosIncreaseLeft)
             {
                 //Increase oxygen

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of shared/jobs.md, played through the example's scenes with a player's input
+// One test a job of the game, played through the example's scenes with a player's input
 public class JobTests
 {
     [Fact]
